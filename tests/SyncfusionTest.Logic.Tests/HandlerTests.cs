@@ -64,5 +64,11 @@ namespace SyncfusionTest.Logic.Tests
             xlsx.Position = 0;
             Assert.Equal(new[] { "Schroef", "12" }, Pages(new PdfHandler().XlsxToPdf(xlsx)));
         }
+
+        [Fact]
+        public void ExampleLogicTestGivesTheTemplateAsPdf()
+        {
+            Assert.StartsWith("Artikelklacht", Pages(new ExampleLogic().Test())[0]);
+        }
     }
 }
