@@ -68,11 +68,11 @@ namespace Syncfusion.DocIO.DLS
             return selections.ToArray();
         }
 
-        public void ImportContent(WordDocument document, ImportOptions options)
+        public void ImportContent(WordDocument imported, ImportOptions options)
         {
             SectionProperties last = Body.GetFirstChild<SectionProperties>();
             last.InsertBeforeSelf(new Paragraph(new ParagraphProperties(last.CloneNode(true))));
-            foreach (OpenXmlElement element in document.Body.ChildElements.Where(e => !(e is SectionProperties)))
+            foreach (OpenXmlElement element in imported.Body.ChildElements.Where(e => !(e is SectionProperties)))
                 last.InsertBeforeSelf(element.CloneNode(true));
         }
 
