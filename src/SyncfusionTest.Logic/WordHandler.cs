@@ -84,7 +84,7 @@ namespace SyncfusionTest.Logic
 
                 if (loadedTable != null)
                 {
-                    int headerDifference = hasHeaderRow ? 1 : 0;
+                    int headerDifference = 0;
                     for (int i = 0; i < tableRowData.Length; i++)
                     {
                         string[] row = tableRowData[i];

@@ -36,15 +36,12 @@ namespace SyncfusionTest.Logic.Tests
             Assert.Contains("Klant: Pietersen", pages[1]);
         }
 
-        [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void FillTableFillsRowsAndAddsWhatIsMissing(bool hasHeaderRow)
+        [Fact]
+        public void FillTableWritesTheHeaderArrayIntoTheHeaderRowAndAddsWhatIsMissing()
         {
-            string[][] rows = { new[] { "1", "2", "a" }, new[] { "3", "4", "b" }, new[] { "5", "6", "c" } };
-            Table table = Body(new WordHandler().FillTable(Template(), rows, hasHeaderRow)).Elements<Table>().Single();
-            string[] expected = { "ArtikelnummerAantalReden", "12a", "34b", "56c" };
-            Assert.Equal(expected.Skip(hasHeaderRow ? 0 : 1), table.Elements<TableRow>().Select(row => row.InnerText));
+            string[][] rows = { new[] { "Nummer", "Aantal", "Reden" }, new[] { "1", "2", "a" }, new[] { "3", "4", "b" } };
+            Table table = Body(new WordHandler().FillTable(Template(), rows)).Elements<Table>().Single();
+            Assert.Equal(new[] { "NummerAantalReden", "12a", "34b" }, table.Elements<TableRow>().Select(row => row.InnerText));
         }
 
         [Fact]
