@@ -26,13 +26,13 @@ namespace SyncfusionTest.Logic
 
         private void ReplaceTextInDocument(WordDocument loadedDocument, IDictionary<string, string> textPairs)
         {
-            foreach (KeyValuePair<string, string> textvalue in textPairs)
+            foreach (KeyValuePair<string, string> textPair in textPairs)
             {
-                TextSelection[] selections = loadedDocument.FindAll(textvalue.Key, true, true);
+                TextSelection[] selections = loadedDocument.FindAll(textPair.Key, true, true);
                 foreach (TextSelection selection in selections)
                 {
                     WTextRange textRange = selection.GetAsOneRange();
-                    textRange.Text = textvalue.Value;
+                    textRange.Text = textPair.Value;
                 }
             }
         }
