@@ -84,18 +84,17 @@ namespace SyncfusionTest.Logic
 
                 if (loadedTable != null)
                 {
-                    int headerDifference = 0;
                     for (int i = 0; i < tableRowData.Length; i++)
                     {
                         string[] row = tableRowData[i];
                         WTableRow tableRow;
-                        if (loadedTable.Rows.Count - 1 < headerDifference + i)
+                        if (loadedTable.Rows.Count - 1 < i)
                         {
                             tableRow = loadedTable.AddRow();
                         }
                         else
                         {
-                            tableRow = loadedTable.Rows[headerDifference + i];
+                            tableRow = loadedTable.Rows[i];
                         }
                         for (int j = 0; j < row.Length; j++)
                         {
